@@ -23,11 +23,12 @@ public class Botas : MonoBehaviour
     {
         if (collision.CompareTag("Player"))
         {
-            // Saved at once. The collider stays on, so each further touch adds one more.
+            // Saved at once. The collider goes off, so the boots are picked up only once.
             tieneBotas++;
             recoje.Play();
             PlayerPrefs.SetInt("tieneBotas", tieneBotas);
             imagen.enabled = false;
+            box.enabled = false;
         }
     }
 }

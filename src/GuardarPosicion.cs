@@ -48,6 +48,11 @@ public class Guardar : MonoBehaviour
         particulas.Play();
         recoje.Play();
         animator.SetBool("Abre", true);
+        // The hero's Respawn keeps this position for his next Start.
+        if (collision.CompareTag("Player"))
+        {
+            collision.GetComponent<Respawn>().DetectarCheckPoint(transform.position.x, transform.position.y);
+        }
         // Each later check overwrites a, so the highest slot whose reference is set wins. With
         // slots 1 to 3 set, a ends at 3.
         if (collision.CompareTag("Player") && PuntoGuardado1)

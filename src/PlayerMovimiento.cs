@@ -107,7 +107,7 @@ public class PlayerMovimiento : MonoBehaviour
                animator.Play("QuijoteAtaqueIzquierda");
                
             }
-            if (Input.GetKeyDown(KeyCode.L))
+            else if (Input.GetKeyDown(KeyCode.L))
             {
                 animator.Play("QuioteAtaque");
             }

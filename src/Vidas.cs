@@ -36,10 +36,10 @@ public class Vidas : MonoBehaviour
     // Update is called once per frame
     void Update()
     {
-        // Runs every frame while alive, which sets sePuedeMover back to true each frame.
-        if (vida >= 1)
+        // Below 1 life the hero dies: no movement and immune.
+        if (vida < 1)
         {
-            VivePlayer();
+            MuerePlayer();
            
         }
         

@@ -1,4 +1,5 @@
 using UnityEngine;
+using UnityEngine.SceneManagement;
 using Xunit;
 
 public class HeroeTests : Prueba
@@ -44,5 +45,154 @@ public class HeroeTests : Prueba
         var otro = Heroe(5).GetComponent<Vidas>();
         Host.Step();
         Assert.Equal(2, otro.vida);
+    }
+
+    [Fact]
+    public void Job2_BotasSeTomanUnaVezYDanElDobleSalto()
+    {
+        Host.AddScene("Nivel", () =>
+        {
+            Suelo();
+            Heroe(0);
+            var objeto = Nivel.Caja("Botas", 3, 0.5f, trigger: true);
+            objeto.AddComponent<SpriteRenderer>();
+            objeto.AddComponent<Botas>().recoje = objeto.AddComponent<AudioSource>();
+        });
+        SceneManager.LoadScene("Nivel");
+        Host.Step(2);
+        var heroe = GameObject.FindGameObjectWithTag("Player");
+        var botas = Object.FindObjectOfType<Botas>();
+        var dobleSalto = heroe.AddComponent<ParticleSystem>();
+        Host.Set(heroe.GetComponent<PlayerMovimiento>(), "particulas2", dobleSalto);
+        Saltos(heroe);
+        Assert.Equal(0, dobleSalto.plays);
+
+        Host.Hold(KeyCode.D);
+        Host.Step(40);
+        Host.Hold(KeyCode.A);
+        Host.Step(40);
+        Assert.Equal(1, botas.tieneBotas);
+        Assert.Equal(1, botas.recoje.plays);
+        Assert.False(botas.imagen.enabled);
+        Assert.False(botas.box.enabled);
+        Saltos(heroe);
+        Assert.Equal(1, dobleSalto.plays);
+
+        SceneManager.LoadScene("Nivel");
+        Host.Step(2);
+        botas = Object.FindObjectOfType<Botas>();
+        Assert.False(botas.imagen.enabled);
+        Assert.False(botas.box.enabled);
+    }
+
+    // A ground jump, then W again in the air.
+    private static void Saltos(GameObject heroe)
+    {
+        Host.Hold(KeyCode.W);
+        Host.Step(5);
+        Host.Hold();
+        Host.Step(2);
+        Host.Hold(KeyCode.W);
+        Host.Step(5);
+        Host.Hold();
+        Host.Step(150);
+    }
+
+    [Fact]
+    public void Job3_LaEspadaGolpeaYElHeroeAtacaHaciaDondeCorre()
+    {
+        Suelo();
+        var heroe = Heroe(0);
+        var enemigo = Nivel.Caja("Enemigo", 1.5f, 0.5f);
+        enemigo.tag = "Enemigo";
+        enemigo.AddComponent<SpriteRenderer>();
+        var vida = enemigo.AddComponent<VIdaEnemigo>();
+        vida.vida = 3;
+        var espada = Object.FindObjectOfType<Espada1>();
+        var filo = espada.GetComponent<CapsuleCollider2D>();
+        Host.Step(5);
+        Host.Hold(KeyCode.L);
+        Host.Step();
+        Assert.True(filo.enabled);
+        Assert.Equal("AEspadaAtaque", espada.animator.playedState);
+        Assert.Equal("QuioteAtaque", heroe.GetComponent<Animator>().playedState);
+        Host.Step(5);
+        Assert.False(filo.enabled);
+        Assert.Equal(2, vida.vida);
+
+        Host.Hold(KeyCode.A);
+        Host.Step();
+        Host.Hold(KeyCode.A, KeyCode.L);
+        Host.Step();
+        Assert.Equal("QuijoteAtaqueIzquierda", heroe.GetComponent<Animator>().playedState);
+    }
+
+    [Fact]
+    public void Job4_UnGolpeEmpujaYQuitaElControlPorUnTiempo()
+    {
+        Suelo();
+        var heroe = Heroe(0);
+        var movimiento = heroe.GetComponent<PlayerMovimiento>();
+        Nivel.Caja("Cuchilla", 3, 0.5f).AddComponent<Cuchilla>();
+        Host.Hold(KeyCode.D);
+        Host.Step(25);
+        Assert.Equal(2, heroe.GetComponent<Vidas>().vida);
+        float x = heroe.transform.position.x;
+        Host.Step(10);
+        Assert.True(heroe.transform.position.x < x - 0.5f);
+        Assert.False(movimiento.sePuedeMover);
+        Host.Step(45);
+        Assert.True(movimiento.sePuedeMover);
+        x = heroe.transform.position.x;
+        Host.Step(5);
+        Assert.True(heroe.transform.position.x > x);
+    }
+
+    [Fact]
+    public void Job5_SinVidasElHeroeMuereYNoSeMueve()
+    {
+        PlayerPrefs.SetInt("vida", 1);
+        Suelo();
+        var heroe = Heroe(0);
+        Host.Step();
+        heroe.GetComponent<Vidas>().Daño();
+        Host.Hold(KeyCode.D);
+        Host.Step(100);
+        Assert.True(heroe.GetComponent<Animator>().GetBool("Muere"));
+        Assert.True(heroe.GetComponent<PlayerMovimiento>().inmune);
+        Assert.Equal(0, heroe.transform.position.x, 0.01f);
+        Assert.False(heroe.GetComponent<Vidas>().corazones[0].active);
+    }
+
+    [Fact]
+    public void Job9_ElPuntoDeGuardadoDevuelveAlHeroeAlCargar()
+    {
+        Host.AddScene("Nivel", () =>
+        {
+            Suelo();
+            Heroe(0);
+            var punto = Nivel.Caja("CheckPoint", 3, 0.5f, trigger: true);
+            punto.AddComponent<Animator>();
+            var guardar = punto.AddComponent<Guardar>();
+            guardar.PuntoGuardado1 = punto;
+            guardar.PuntoGuardado2 = new GameObject("Otro");
+            guardar.recoje = punto.AddComponent<AudioSource>();
+            Host.Set(guardar, "particulas", punto.AddComponent<ParticleSystem>());
+        });
+        SceneManager.LoadScene("Nivel");
+        Host.Step();
+        Host.Hold(KeyCode.D);
+        Host.Step(40);
+        var guardado = Object.FindObjectOfType<Guardar>();
+        Assert.Equal(2, guardado.a);
+        Assert.True(guardado.GetComponent<Animator>().GetBool("Abre"));
+        Assert.Equal(1, guardado.recoje.plays);
+        Assert.Equal(2, PlayerPrefs.GetInt("nivel"));
+
+        Host.Hold();
+        SceneManager.LoadScene("Nivel");
+        Host.Step(2);
+        Assert.Equal(3, GameObject.FindGameObjectWithTag("Player").transform.position.x, 0.01f);
+        Assert.Equal(2, Object.FindObjectOfType<Guardar>().a);
     }
 }

@@ -32,11 +32,8 @@ namespace UnityEngine
             return s.x < s.y ? new Vector2(d.x < 0 ? -1 : 1, 0) : new Vector2(0, d.y < 0 ? -1 : 1);
         }
 
-        // A child without a body of its own is part of its parent's.
-        private static bool MismoCuerpo(Collider2D a, Collider2D b) =>
-            a.gameObject == b.gameObject
-            || (a.transform.parent == b.transform && !a.GetComponent<Rigidbody2D>())
-            || (b.transform.parent == a.transform && !b.GetComponent<Rigidbody2D>());
+        // The body a collider moves with: its object's, else its parent's (a sword on the hero is part of him).
+        private static Rigidbody2D Cuerpo(Collider2D c) => c.GetComponent<Rigidbody2D>() ?? c.transform.parent?.GetComponent<Rigidbody2D>();
 
         internal static void Simulate()
         {
@@ -62,7 +59,7 @@ namespace UnityEngine
                 {
                     Collider2D a = colliders[i], b = colliders[j];
                     var s = Solape(a.bounds, b.bounds);
-                    if (!MismoCuerpo(a, b) && s.x >= -Toque && s.y >= -Toque) ahora.Add(contactos.Contains((b, a)) ? (b, a) : (a, b));
+                    if (a.gameObject != b.gameObject && Cuerpo(a) != Cuerpo(b) && s.x >= -Toque && s.y >= -Toque) ahora.Add(contactos.Contains((b, a)) ? (b, a) : (a, b));
                 }
             var anteriores = contactos;
             contactos = ahora;

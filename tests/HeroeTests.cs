@@ -195,4 +195,76 @@ public class HeroeTests : Prueba
         Assert.Equal(3, GameObject.FindGameObjectWithTag("Player").transform.position.x, 0.01f);
         Assert.Equal(2, Object.FindObjectOfType<Guardar>().a);
     }
+
+    [Fact]
+    public void Job6_LaPocimaDevuelveUnaVidaHastaTres()
+    {
+        PlayerPrefs.SetInt("vida", 2);
+        Suelo();
+        var vidas = Heroe(0).GetComponent<Vidas>();
+        var pocimas = new[] { Pocima(2), Pocima(5) };
+        Host.Hold(KeyCode.D);
+        Host.Step(60);
+        Assert.Equal(3, vidas.vida);
+        Assert.Equal(3, PlayerPrefs.GetInt("vida"));
+        Assert.True(vidas.corazones[2].active);
+        foreach (var pocima in pocimas)
+        {
+            Assert.False(pocima.GetComponent<BoxCollider2D>().enabled);
+            Assert.False(pocima.GetComponent<SpriteRenderer>().enabled);
+            Assert.Equal(1, pocima.recoje.plays);
+            Assert.Equal(1, pocima.GetComponent<ParticleSystem>().plays);
+        }
+    }
+
+    private static Pocima Pocima(float x)
+    {
+        var objeto = Nivel.Caja("Pocima", x, 0.5f, trigger: true);
+        objeto.AddComponent<SpriteRenderer>();
+        var pocima = objeto.AddComponent<Pocima>();
+        pocima.recoje = objeto.AddComponent<AudioSource>();
+        Host.Set(pocima, "particulas", objeto.AddComponent<ParticleSystem>());
+        return pocima;
+    }
+
+    [Fact]
+    public void Job7_LaCamaraSigueLaXDelHeroe()
+    {
+        Suelo();
+        var heroe = Heroe(0);
+        var camara = new GameObject("Camara");
+        camara.transform.position = new Vector3(0, 1, -10);
+        camara.AddComponent<Camara>().Player = heroe;
+        Host.Hold(KeyCode.D, KeyCode.W);
+        Host.Step(20);
+        Assert.Equal(heroe.transform.position.x, camara.transform.position.x, 0.2f);
+        Assert.True(heroe.transform.position.x > 1);
+        Assert.Equal(1, camara.transform.position.y);
+        Assert.Equal(-10, camara.transform.position.z);
+    }
+
+    [Fact]
+    public void Job8_LaSalidaCargaLaEscenaConElHeroeEnSuPosicion()
+    {
+        Host.AddScene("A", () =>
+        {
+            Suelo();
+            Heroe(0);
+            var salida = Nivel.Caja("Salida", 3, 0.5f, trigger: true).AddComponent<CambioEscena>();
+            salida.cargarEscena = "B";
+            salida.playerPosicion = new Vector2(-7, 0.5f);
+            salida.nuevaPosicion = inicio;
+        });
+        Host.AddScene("B", () =>
+        {
+            Suelo();
+            Nivel.Heroe(inicio);
+        });
+        SceneManager.LoadScene("A");
+        Host.Hold(KeyCode.D);
+        while (SceneManager.GetActiveScene().name != "B" && Time.time < 2) Host.Step();
+        Assert.Equal("B", SceneManager.GetActiveScene().name);
+        Host.Step();
+        Assert.Equal(-7, GameObject.FindGameObjectWithTag("Player").transform.position.x, 0.1f);
+    }
 }

@@ -33,6 +33,12 @@ namespace UnityEngine
             return c;
         }
 
+        // Calls the method by name on each script of the object, as the engine's animation events do.
+        public void SendMessage(string metodo)
+        {
+            foreach (var m in components.OfType<MonoBehaviour>().ToList()) m.Send(metodo);
+        }
+
         public T GetComponent<T>() => components.OfType<T>().FirstOrDefault();
 
         internal static IEnumerable<GameObject> Live() => scene.Where(g => g.activeInHierarchy).ToList();

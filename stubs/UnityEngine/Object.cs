@@ -13,10 +13,7 @@ namespace UnityEngine
         public static bool operator !=(Object a, Object b) => !(a == b);
 
         // Takes effect at the end of the frame.
-        public static void Destroy(Object o)
-        {
-            Host.toDestroy.Add(o is Component c ? c.gameObject : (GameObject)o);
-        }
+        public static void Destroy(GameObject o) => Host.toDestroy.Add(o);
 
         // A live copy of the original, with copies of its components and their field values.
         public static GameObject Instantiate(GameObject original, Vector3 position, Quaternion rotation)

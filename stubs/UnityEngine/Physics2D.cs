@@ -38,7 +38,7 @@ namespace UnityEngine
         internal static void Simulate()
         {
             var colliders = Colliders();
-            var fijos = colliders.Where(c => !c.isTrigger && !c.GetComponent<Rigidbody2D>()).ToList();
+            var fijos = colliders.Where(c => !c.isTrigger && !Cuerpo(c)).ToList();
             foreach (var cuerpo in GameObject.Live().Select(g => g.GetComponent<Rigidbody2D>()).Where(r => r != null).ToList())
             {
                 cuerpo.velocity += gravity * (cuerpo.gravityScale * Host.Paso);

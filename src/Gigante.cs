@@ -8,6 +8,7 @@ public class Gigante : MonoBehaviour
     [SerializeField]
     private ParticleSystem particulas;
     public AudioSource golpeGitante;
+    private bool atacando;
     void Start()
     {
         animator = GetComponent<Animator>();
@@ -30,15 +31,17 @@ public class Gigante : MonoBehaviour
         //pararlo
         if (Mathf.Abs(PlayerMovimiento.transform.position.x - transform.position.x) < 4)
         {
-            // Within 4 units horizontally, every frame starts another Ataque, so several can run
-            // at once.
+            // Within 4 units horizontally an Ataque starts, one at a time.
             GiganteAtaque();
         }
 
     }
     void GiganteAtaque()
     {
-         StartCoroutine(Ataque());
+        if (!atacando)
+        {
+            StartCoroutine(Ataque());
+        }
     }
     private void OnCollisionEnter2D(Collision2D collision)
     {
@@ -56,10 +59,12 @@ public class Gigante : MonoBehaviour
     /// </summary>
     IEnumerator Ataque() 
     {
+        atacando = true;
         animator.SetBool("Ataque", false);
         yield return new WaitForSeconds(1f);
         animator.SetBool("Ataque", true);
         yield return new WaitForSeconds(1f);
         animator.SetBool("Ataque", false);
+        atacando = false;
     }
 }

@@ -29,11 +29,11 @@ public class Guardar : MonoBehaviour
     private Animator animator;
     void Start()
     {
-        // Runs before the saved values are read, so it writes using the inspector value of a.
-        PuntoGuardado();
         // The current field value is the fallback when nothing is saved yet.
         a = PlayerPrefs.GetInt("a", a);
         nivel = PlayerPrefs.GetInt("nivel", nivel);
+        // Runs after the saved values are read, so saved progress is kept.
+        PuntoGuardado();
         animator = GetComponent<Animator>();
     }
     private void Update()

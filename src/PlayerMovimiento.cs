@@ -42,6 +42,8 @@ public class PlayerMovimiento : MonoBehaviour
     void Start()
     {
         bx = GetComponent<BoxCollider2D>(); 
+        // The ground cast starts inside the hero's own collider, which must not count as ground.
+        Physics2D.queriesStartInColliders = false;
         jugadorM = GetComponent<Rigidbody2D>();
         // Start overrides any Inspector values for escala and both jump forces.
         escala = 5.5f;

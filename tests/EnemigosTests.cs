@@ -174,6 +174,8 @@ public class EnemigosTests : Prueba
         var gigante = Enemigo<Gigante>(0, 5, "golpeGitante");
         var animator = gigante.gameObject.AddComponent<Animator>();
         gigante.PlayerMovimiento = heroe;
+        // Two seconds near him: one whole attack; the next starts only then, and is checked below.
+        Host.Step(100);
         Host.Hold(KeyCode.D);
         Host.Step(20);
         Assert.Equal(1, gigante.transform.localScale.x);

@@ -64,7 +64,7 @@ public class HeroeTests : Prueba
         var botas = Object.FindObjectOfType<Botas>();
         var dobleSalto = heroe.AddComponent<ParticleSystem>();
         Host.Set(heroe.GetComponent<PlayerMovimiento>(), "particulas2", dobleSalto);
-        Saltos(heroe);
+        float sinBotas = Saltos(heroe);
         Assert.Equal(0, dobleSalto.plays);
 
         Host.Hold(KeyCode.D);
@@ -75,7 +75,7 @@ public class HeroeTests : Prueba
         Assert.Equal(1, botas.recoje.plays);
         Assert.False(botas.imagen.enabled);
         Assert.False(botas.box.enabled);
-        Saltos(heroe);
+        Assert.True(Saltos(heroe) > sinBotas + 1);
         Assert.Equal(1, dobleSalto.plays);
 
         SceneManager.LoadScene("Nivel");
@@ -85,8 +85,8 @@ public class HeroeTests : Prueba
         Assert.False(botas.box.enabled);
     }
 
-    // A ground jump, then W again in the air.
-    private static void Saltos(GameObject heroe)
+    // A ground jump, then W again in the air; gives the highest y reached.
+    private static float Saltos(GameObject heroe)
     {
         Host.Hold(KeyCode.W);
         Host.Step(5);
@@ -95,7 +95,9 @@ public class HeroeTests : Prueba
         Host.Hold(KeyCode.W);
         Host.Step(5);
         Host.Hold();
-        Host.Step(150);
+        float cima = heroe.transform.position.y;
+        for (int n = 0; n < 150; n++, Host.Step()) cima = System.Math.Max(cima, heroe.transform.position.y);
+        return cima;
     }
 
     [Fact]

@@ -14,6 +14,7 @@ namespace UnityEngine
     {
         private const float Margen = 0.0001f, Toque = 0.01f;
         public static Vector2 gravity = new Vector2(0, -9.81f);
+        public static bool queriesStartInColliders = true;
         internal static HashSet<(Collider2D, Collider2D)> contactos = new HashSet<(Collider2D, Collider2D)>();
 
         private static List<Collider2D> Colliders() =>
@@ -82,13 +83,13 @@ namespace UnityEngine
             foreach (var m in receptor.gameObject.components.OfType<MonoBehaviour>().ToList()) m.Send(mensaje, argumento);
         }
 
-        // Hits an enabled, solid collider in the swept box, but not one that the box overlaps where it starts.
+        // Hits an enabled, solid collider in the swept box; one that the box overlaps where it starts only while queriesStartInColliders.
         public static RaycastHit2D BoxCast(Vector2 origin, Vector2 size, float angle, Vector2 direction, float distance)
         {
             Vector2 fin = origin + direction * distance;
             var inicio = new Bounds(origin, size);
             var barrido = new Bounds((origin + fin) * 0.5f, new Vector2(size.x + Mathf.Abs(fin.x - origin.x), size.y + Mathf.Abs(fin.y - origin.y)));
-            var golpe = Colliders().FirstOrDefault(c => !c.isTrigger && !Solapan(inicio, c.bounds) && Solapan(barrido, c.bounds));
+            var golpe = Colliders().FirstOrDefault(c => !c.isTrigger && (queriesStartInColliders || !Solapan(inicio, c.bounds)) && Solapan(barrido, c.bounds));
             return new RaycastHit2D { collider = golpe };
         }
     }

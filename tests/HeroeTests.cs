@@ -96,7 +96,11 @@ public class HeroeTests : Prueba
         Host.Step(5);
         Host.Hold();
         float cima = heroe.transform.position.y;
-        for (int n = 0; n < 150; n++, Host.Step()) cima = System.Math.Max(cima, heroe.transform.position.y);
+        for (int n = 0; n < 150; n++)
+        {
+            Host.Step();
+            cima = System.Math.Max(cima, heroe.transform.position.y);
+        }
         return cima;
     }
 

@@ -49,7 +49,7 @@ public class EnemigosTests : Prueba
     private static int Cuantos(string tag) => GameObject.FindGameObjectsWithTag(tag).Length;
 
     [Fact]
-    public void Job15_ElZombiePatrullaSeGiraYHiereAlTocar()
+    public void ElZombiePatrullaSeGiraYHiereAlTocar()
     {
         Suelo();
         var heroe = Heroe(3);
@@ -71,7 +71,7 @@ public class EnemigosTests : Prueba
     }
 
     [Fact]
-    public void Job16_CadaGolpeQuitaUnaVidaYAvisaAlEnemigoHastaQueMuere()
+    public void CadaGolpeQuitaUnaVidaYAvisaAlEnemigoHastaQueMuere()
     {
         Suelo();
         var heroe = Heroe(0);
@@ -103,7 +103,7 @@ public class EnemigosTests : Prueba
     }
 
     [Fact]
-    public void Job17_ElMagoDisparaCadaDosSegundosYHiereAlTocar()
+    public void ElMagoDisparaCadaDosSegundosYHiereAlTocar()
     {
         Suelo();
         var heroe = Heroe(0);
@@ -144,7 +144,7 @@ public class EnemigosTests : Prueba
     }
 
     [Fact]
-    public void Job18_ElMurcielagoSueltaBolasSobreElHeroeCadaTresSegundos()
+    public void ElMurcielagoSueltaBolasSobreElHeroeCadaTresSegundos()
     {
         var heroe = new GameObject("Heroe");
         heroe.transform.position = new Vector2(-3, 0.5f);
@@ -167,7 +167,7 @@ public class EnemigosTests : Prueba
     }
 
     [Fact]
-    public void Job19_ElGiganteAtacaCercaYHiereAlTocar()
+    public void ElGiganteAtacaCercaYHiereAlTocar()
     {
         Suelo();
         var heroe = Heroe(3);
@@ -195,7 +195,7 @@ public class EnemigosTests : Prueba
     }
 
     [Fact]
-    public void Job20_ElJineteSeAceleraYLanzaSegunLaVidaQueLeQueda()
+    public void ElJineteSeAceleraYLanzaSegunLaVidaQueLeQueda()
     {
         Suelo();
         var plataforma = Plataforma();
@@ -260,7 +260,7 @@ public class EnemigosTests : Prueba
     }
 
     [Fact]
-    public void Job21_ElMolinoLanzaAspasYCaeConVeinteGolpes()
+    public void ElMolinoLanzaAspasYCaeConVeinteGolpes()
     {
         Suelo();
         var plataforma = Plataforma();
@@ -295,7 +295,7 @@ public class EnemigosTests : Prueba
     }
 
     [Fact]
-    public void Job22_ElDragonHiereAlTocarYMuereConSuDialogo()
+    public void ElDragonHiereAlTocarYMuereConSuDialogo()
     {
         Suelo();
         var heroe = Heroe(0);
@@ -335,7 +335,7 @@ public class EnemigosTests : Prueba
     }
 
     [Fact]
-    public void Job23_LaPlataformaApareceConLasMuertesContadas()
+    public void LaPlataformaApareceConLasMuertesContadas()
     {
         var plataforma = Plataforma();
         new GameObject("Heroe") { tag = "Player" };
@@ -352,7 +352,7 @@ public class EnemigosTests : Prueba
     }
 
     [Fact]
-    public void Job24_ElNumeroAleatorioCubreSusRangos()
+    public void ElNumeroAleatorioCubreSusRangos()
     {
         var animator = new GameObject("Jefe").AddComponent<Animator>();
         var estado = new NumeroAleatorio();

@@ -5,7 +5,7 @@ using Xunit;
 public class HeroeTests : Prueba
 {
     [Fact]
-    public void Job1_CorreSaltaYVuelveAlSuelo()
+    public void CorreSaltaYVuelveAlSuelo()
     {
         Suelo();
         var heroe = Heroe(0);
@@ -29,7 +29,7 @@ public class HeroeTests : Prueba
     }
 
     [Fact]
-    public void Job4_DañoQuitaUnaVidaLaGuardaYLaInmunidadIgnoraElSegundo()
+    public void DañoQuitaUnaVidaLaGuardaYLaInmunidadIgnoraElSegundo()
     {
         Suelo();
         var vidas = Heroe(0).GetComponent<Vidas>();
@@ -48,7 +48,7 @@ public class HeroeTests : Prueba
     }
 
     [Fact]
-    public void Job2_BotasSeTomanUnaVezYDanElDobleSalto()
+    public void BotasSeTomanUnaVezYDanElDobleSalto()
     {
         Host.AddScene("Nivel", () =>
         {
@@ -105,7 +105,7 @@ public class HeroeTests : Prueba
     }
 
     [Fact]
-    public void Job3_LaEspadaGolpeaYElHeroeAtacaHaciaDondeCorre()
+    public void LaEspadaGolpeaYElHeroeAtacaHaciaDondeCorre()
     {
         Suelo();
         var heroe = Heroe(0);
@@ -134,7 +134,7 @@ public class HeroeTests : Prueba
     }
 
     [Fact]
-    public void Job4_UnGolpeEmpujaYQuitaElControlPorUnTiempo()
+    public void UnGolpeEmpujaYQuitaElControlPorUnTiempo()
     {
         Suelo();
         var heroe = Heroe(0);
@@ -155,7 +155,7 @@ public class HeroeTests : Prueba
     }
 
     [Fact]
-    public void Job5_SinVidasElHeroeMuereYNoSeMueve()
+    public void SinVidasElHeroeMuereYNoSeMueve()
     {
         PlayerPrefs.SetInt("vida", 1);
         Suelo();
@@ -171,7 +171,7 @@ public class HeroeTests : Prueba
     }
 
     [Fact]
-    public void Job9_ElPuntoDeGuardadoDevuelveAlHeroeAlCargar()
+    public void ElPuntoDeGuardadoDevuelveAlHeroeAlCargar()
     {
         Host.AddScene("Nivel", () =>
         {
@@ -203,7 +203,7 @@ public class HeroeTests : Prueba
     }
 
     [Fact]
-    public void Job6_LaPocimaDevuelveUnaVidaHastaTres()
+    public void LaPocimaDevuelveUnaVidaHastaTres()
     {
         PlayerPrefs.SetInt("vida", 2);
         Suelo();
@@ -234,7 +234,7 @@ public class HeroeTests : Prueba
     }
 
     [Fact]
-    public void Job7_LaCamaraSigueLaXDelHeroe()
+    public void LaCamaraSigueLaXDelHeroe()
     {
         Suelo();
         var heroe = Heroe(0);
@@ -250,7 +250,7 @@ public class HeroeTests : Prueba
     }
 
     [Fact]
-    public void Job8_LaSalidaCargaLaEscenaConElHeroeEnSuPosicion()
+    public void LaSalidaCargaLaEscenaConElHeroeEnSuPosicion()
     {
         Host.AddScene("A", () =>
         {

@@ -5,7 +5,7 @@ using Xunit;
 public class MundoTests : Prueba
 {
     [Fact]
-    public void Job10_LaPuertaCerradaParaAlHeroeHastaQueTomaLaLlave()
+    public void LaPuertaCerradaParaAlHeroeHastaQueTomaLaLlave()
     {
         Suelo();
         var heroe = Heroe(0);
@@ -35,7 +35,7 @@ public class MundoTests : Prueba
     }
 
     [Fact]
-    public void Job11_LasPalancasSeGuardanYLaRejaNo()
+    public void LasPalancasSeGuardanYLaRejaNo()
     {
         Host.AddScene("Nivel", () =>
         {
@@ -95,7 +95,7 @@ public class MundoTests : Prueba
     }
 
     [Fact]
-    public void Job12_LosPeligrosEmpujanYElVenenoRecargaConUnaVidaMenos()
+    public void LosPeligrosEmpujanYElVenenoRecargaConUnaVidaMenos()
     {
         Host.AddScene("Nivel", () =>
         {
@@ -122,7 +122,7 @@ public class MundoTests : Prueba
     }
 
     [Fact]
-    public void Job13_LoQueCaeHiereSinEmpujarYLaFlechaVuelve()
+    public void LoQueCaeHiereSinEmpujarYLaFlechaVuelve()
     {
         Suelo();
         var heroe = Heroe(0);
@@ -155,7 +155,7 @@ public class MundoTests : Prueba
     }
 
     [Fact]
-    public void Job14_LaMinaSacaLosPinchosUnSegundo()
+    public void LaMinaSacaLosPinchosUnSegundo()
     {
         Suelo();
         Heroe(0);
@@ -176,7 +176,7 @@ public class MundoTests : Prueba
     }
 
     [Fact]
-    public void Job25_ElPuenteDeMaderaCaeYVuelve()
+    public void ElPuenteDeMaderaCaeYVuelve()
     {
         Suelo();
         var heroe = Heroe(0, 3);
@@ -201,7 +201,7 @@ public class MundoTests : Prueba
     }
 
     [Fact]
-    public void Job26_LaPlataformaLlevaAlHeroeYLoSuelta()
+    public void LaPlataformaLlevaAlHeroeYLoSuelta()
     {
         Nivel.Caja("Suelo", 0, -10, 100, 1);
         var heroe = Heroe(0, 2);
@@ -225,7 +225,7 @@ public class MundoTests : Prueba
     }
 
     [Fact]
-    public void Job27_ConSSeBajaPorLaPlataforma()
+    public void ConSSeBajaPorLaPlataforma()
     {
         var efecto = new GameObject("Plataforma").AddComponent<PlatformEffector2D>();
         efecto.gameObject.AddComponent<PuenteDireccion>();

@@ -121,18 +121,18 @@ public class Jinete : MonoBehaviour
     /// Five drops land at x offsets 0, then +2 and -2, then -4 and +4, 0.2 seconds apart.
     /// </summary>
     private IEnumerator InvocarCaida() {
-        Vector2 posicionApacricion = new Vector2(jugador.position.x, jugador.position.y + offsetY);
-        Vector2 posicionApacricion1 = new Vector2(jugador.position.x + 2, jugador.position.y + offsetY);
-        Vector2 posicionApacricion2 = new Vector2(jugador.position.x + -2, jugador.position.y + offsetY);
-        Vector2 posicionApacricion3 = new Vector2(jugador.position.x + -4, jugador.position.y + offsetY);
-        Vector2 posicionApacricion4 = new Vector2(jugador.position.x + 4, jugador.position.y + offsetY);
+        Vector2 posicionAparicion = new Vector2(jugador.position.x, jugador.position.y + offsetY);
+        Vector2 posicionAparicion1 = new Vector2(jugador.position.x + 2, jugador.position.y + offsetY);
+        Vector2 posicionAparicion2 = new Vector2(jugador.position.x + -2, jugador.position.y + offsetY);
+        Vector2 posicionAparicion3 = new Vector2(jugador.position.x + -4, jugador.position.y + offsetY);
+        Vector2 posicionAparicion4 = new Vector2(jugador.position.x + 4, jugador.position.y + offsetY);
         yield return new WaitForSeconds(0.2f);
-        Instantiate(habilidad, posicionApacricion,Quaternion.identity);
+        Instantiate(habilidad, posicionAparicion,Quaternion.identity);
         yield return new WaitForSeconds(0.2f);
-        Instantiate(habilidad,posicionApacricion1, Quaternion.identity);
-        Instantiate(habilidad, posicionApacricion2, Quaternion.identity);
+        Instantiate(habilidad,posicionAparicion1, Quaternion.identity);
+        Instantiate(habilidad, posicionAparicion2, Quaternion.identity);
         yield return new WaitForSeconds(0.2f);
-        Instantiate(habilidad, posicionApacricion3, Quaternion.identity);
-        Instantiate(habilidad, posicionApacricion4, Quaternion.identity);
+        Instantiate(habilidad, posicionAparicion3, Quaternion.identity);
+        Instantiate(habilidad, posicionAparicion4, Quaternion.identity);
     }
 }

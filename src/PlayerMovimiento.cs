@@ -36,7 +36,7 @@ public class PlayerMovimiento : MonoBehaviour
     [SerializeField] private ParticleSystem particulas;
     [SerializeField] private ParticleSystem particulas2;
     public AudioSource golpe;
-    private Botas b;
+    private Botas botas;
     
     // Start is called before the first frame update
     void Start()
@@ -54,7 +54,7 @@ public class PlayerMovimiento : MonoBehaviour
         sePuedeMover = true;
         inmune = false;
         transform.position = posicionInicial.inicialVector;
-        b = FindObjectOfType<Botas>();
+        botas = FindObjectOfType<Botas>();
     }
 
     // Update is called once per frame
@@ -126,7 +126,7 @@ public class PlayerMovimiento : MonoBehaviour
                 }
                 else
                 {
-                    if (Input.GetKeyDown(KeyCode.W) && b.tieneBotas>0 && dobleSalto)
+                    if (Input.GetKeyDown(KeyCode.W) && botas.tieneBotas>0 && dobleSalto)
                     {
                         Jump2();
                         particulas2.Play();

@@ -27,7 +27,7 @@ public class PuenteMueve : MonoBehaviour
     // Update is called once per frame
     void Update()
     {
-        StartCoroutine(MovimientoZombie());
+        StartCoroutine(MovimientoPuente());
         transform.position = Vector2.MoveTowards(transform.position, movimientoPosicion[i].transform.position, velocidad * Time.deltaTime);
 
         // Within 0.1 units counts as arrived, and the pause timer only counts down there.
@@ -53,7 +53,7 @@ public class PuenteMueve : MonoBehaviour
             }
         }
     }
-    IEnumerator MovimientoZombie()
+    IEnumerator MovimientoPuente()
     {
         posActual= transform.position;
         yield return new WaitForSeconds(0.5f);

@@ -24,7 +24,7 @@ public class Flecha : MonoBehaviour
     {
         // Setting velocity each physics step overrides gravity; the default -10 moves it down 10
         // units per second.
-        rB.velocity = new Vector2(0, 1 * velocidadCaida);
+        rB.velocity = new Vector2(0, velocidadCaida);
     }
 
     void aparece()

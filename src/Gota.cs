@@ -20,7 +20,7 @@ public class Gota : MonoBehaviour
     {
         // Velocity is forced each physics step, overriding gravity; the default -10 falls 10 units
         // per second.
-        rB.velocity = new Vector2(0, 1 * velocidadCaida);
+        rB.velocity = new Vector2(0, velocidadCaida);
     }
 
     private void OnTriggerEnter2D(Collider2D collider)

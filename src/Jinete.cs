@@ -123,8 +123,8 @@ public class Jinete : MonoBehaviour
     private IEnumerator InvocarCaida() {
         Vector2 posicionAparicion = new Vector2(jugador.position.x, jugador.position.y + offsetY);
         Vector2 posicionAparicion1 = new Vector2(jugador.position.x + 2, jugador.position.y + offsetY);
-        Vector2 posicionAparicion2 = new Vector2(jugador.position.x + -2, jugador.position.y + offsetY);
-        Vector2 posicionAparicion3 = new Vector2(jugador.position.x + -4, jugador.position.y + offsetY);
+        Vector2 posicionAparicion2 = new Vector2(jugador.position.x - 2, jugador.position.y + offsetY);
+        Vector2 posicionAparicion3 = new Vector2(jugador.position.x - 4, jugador.position.y + offsetY);
         Vector2 posicionAparicion4 = new Vector2(jugador.position.x + 4, jugador.position.y + offsetY);
         yield return new WaitForSeconds(0.2f);
         Instantiate(habilidad, posicionAparicion,Quaternion.identity);

@@ -39,6 +39,6 @@ public class Murcielago : MonoBehaviour
             direccion = Vector2.right;
         }
         else direccion = Vector2.left;
-        GameObject Bola = Instantiate(BolaFuegoPrefab, transform.position + direccion * .1f, Quaternion.identity);
+        Instantiate(BolaFuegoPrefab, transform.position + direccion * .1f, Quaternion.identity);
     }
 }

@@ -47,7 +47,7 @@ public class Palanca : MonoBehaviour
     public void PuenteCae()
     {
         // Any count of 1 or more opens it; later pulls only raise the saved count.
-        if (activarAnimacion1 >= 1 && activarAnimacion1 >= 1)
+        if (activarAnimacion1 >= 1)
         {
             animator.SetBool("PasoPuente", true);
             animarPuente.SetBool("Palanca", true);

@@ -55,7 +55,8 @@ public class Gigante : MonoBehaviour
         particulas.Play();
     }
     /// <summary>
-    /// Clears the flag, waits 1 second, attacks for 1 second, then clears it again.
+    /// Clears the Ataque parameter, waits 1 second, attacks for 1 second, then clears it again.
+    /// atacando stays on for the whole run.
     /// </summary>
     IEnumerator Ataque() 
     {
